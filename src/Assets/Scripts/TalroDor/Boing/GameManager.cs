@@ -1,0 +1,7 @@
+namespace TalroDor.Boing
+{
+    public enum GameState
+    {
+        lobby, ingame, end
+    }
+}
