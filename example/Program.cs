@@ -1,4 +1,4 @@
-// The start: plays Unity's part for the game's scripts; README.md gives its arguments.
+// The start: plays Unity's part; README.md gives its arguments.
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

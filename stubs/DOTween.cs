@@ -15,6 +15,7 @@ public class Tween
 
     public Tween SetEase(Ease value) { ease = value; return this; }
     public void Play() => DOTween.playing.Add(this);
+    public void Kill() => DOTween.playing.Remove(this);
 
     // returns the time left over once done, else -1
     internal virtual float Step(float dt)
@@ -52,12 +53,11 @@ public static class DOTween
 {
     internal static readonly List<Tween> playing = new();
     public static Sequence Sequence() => new();
-    public static void Clear() => playing.Clear();
 
     public static void ManualUpdate(float dt)
     {
         foreach (var t in playing.ToArray())
-            if (playing.Contains(t) && t.Step(dt) >= 0) playing.Remove(t);
+            if (t.Step(dt) >= 0) playing.Remove(t);
     }
 }
 

@@ -5,7 +5,6 @@ namespace UnityEngine;
 
 public class Component
 {
-    internal const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     public GameObject gameObject { get; internal set; }
     public Transform transform => gameObject.transform;
     public T GetComponent<T>() => gameObject.GetComponent<T>();
@@ -18,7 +17,7 @@ public class Component
             var clone = (Component)c.MemberwiseClone();
             clone.gameObject = copy;
             copy.components.Add(clone);
-            foreach (var f in clone.GetType().GetFields(All))
+            foreach (var f in clone.GetType().GetFields())
             {
                 var v = f.GetValue(clone);
                 if (v is GameObject o) f.SetValue(clone, Instantiate(o));
@@ -44,7 +43,7 @@ public class GameObject
     public GameObject() => transform = new Transform { gameObject = this };
     public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-    public void SendMessage(string method) { foreach (var c in components.ToArray()) c.GetType().GetMethod(method, Component.All)?.Invoke(c, null); }
+    public void SendMessage(string method) { foreach (var c in components) c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(c, null); }
 
     public void SetActive(bool value)
     {
@@ -85,7 +84,7 @@ public static class PlayerPrefs
     static readonly Dictionary<string, object> saved = new();
     public static int GetInt(string key, int defaultValue = 0) => saved.TryGetValue(key, out var v) ? (int)v : defaultValue;
     public static void SetInt(string key, int value) => saved[key] = value;
-    public static string GetString(string key, string defaultValue = "") => saved.TryGetValue(key, out var v) ? (string)v : defaultValue;
+    public static string GetString(string key, string defaultValue) => saved.TryGetValue(key, out var v) ? (string)v : defaultValue;
     public static void SetString(string key, string value) => saved[key] = value;
     public static void DeleteAll() => saved.Clear();
 }

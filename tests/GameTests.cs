@@ -1,4 +1,5 @@
 using System.IO;
+using DG.Tweening;
 using TalroDor.Boing;
 using UnityEngine;
 using Xunit;
@@ -46,10 +47,14 @@ public class GameTests
     [Fact]
     public void ReviveCountsDownThenHides()
     {
+        var other = new Transform();
+        other.DOScale(2, 9).Play();
         var output = Run("0 0 revive");
         for (int s = 0; s < 6; s++)
             Assert.Contains($"{s}.00s {5 - s} x1.50\n{s}.25s {5 - s} x1.40\n{s}.50s {5 - s} x1.30", output);
         Assert.Contains("6.25s 0 x0.38\nrevive:", output);
+        DOTween.ManualUpdate(9);
+        Assert.Equal(2, other.localScale.x);
     }
 
     [Fact]

@@ -7,6 +7,7 @@ public class ReviveButtonScript : MonoBehaviour
 {
 
     public GameObject text;
+    Sequence seq2;
 
 
     void OnEnable()
@@ -28,7 +29,7 @@ public class ReviveButtonScript : MonoBehaviour
             text.GetComponent<TextMeshProUGUI>().SetText(time.ToString());
         });
         seq.SetLoops(6);
-        var seq2 = DOTween.Sequence();
+        seq2 = DOTween.Sequence();
         seq2.Append(seq);
         seq2.Append(transform.DOScale(0, .5f));
         seq2.AppendCallback(() =>
@@ -41,7 +42,7 @@ public class ReviveButtonScript : MonoBehaviour
     private void OnDisable()
     {
         gameObject.SetActive(false);
-        DOTween.Clear();
+        seq2.Kill();
     }
 
 
