@@ -7,7 +7,6 @@ public class Component
 {
     public GameObject gameObject { get; internal set; }
     public Transform transform => gameObject.transform;
-    public T GetComponent<T>() => gameObject.GetComponent<T>();
 
     public static GameObject Instantiate(GameObject original)
     {
