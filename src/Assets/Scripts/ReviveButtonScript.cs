@@ -7,7 +7,7 @@ public class ReviveButtonScript : MonoBehaviour
 {
 
     public GameObject text;
-    Sequence seq2;
+    Sequence countdown;
 
 
     void OnEnable()
@@ -29,20 +29,20 @@ public class ReviveButtonScript : MonoBehaviour
             text.GetComponent<TextMeshProUGUI>().SetText(time.ToString());
         });
         seq.SetLoops(6);
-        seq2 = DOTween.Sequence();
-        seq2.Append(seq);
-        seq2.Append(transform.DOScale(0, .5f));
-        seq2.AppendCallback(() =>
+        countdown = DOTween.Sequence();
+        countdown.Append(seq);
+        countdown.Append(transform.DOScale(0, .5f));
+        countdown.AppendCallback(() =>
         {
             gameObject.SetActive(false);
         });
-        seq2.Play();
+        countdown.Play();
     }
 
     private void OnDisable()
     {
         gameObject.SetActive(false);
-        seq2.Kill();
+        countdown.Kill();
     }
 
 
